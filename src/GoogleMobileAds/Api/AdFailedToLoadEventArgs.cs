@@ -1,0 +1,8 @@
+namespace GoogleMobileAds.Api
+{
+	using System;
+
+	public class AdFailedToLoadEventArgs : EventArgs
+	{
+	}
+}
