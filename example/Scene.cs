@@ -63,6 +63,7 @@ public class Scene
 		var vuforia = Vuforia.VuforiaBehaviour.Instance;
 		Console.WriteLine ("Mode: " + (rig.isMonoMode ? "mono" : "stereo") + "; cameras: " + vuforia.PrimaryCamera?.gameObject.name + " / " + (vuforia.SecondaryCamera?.gameObject.name ?? "none")
 			+ "; headset: " + (vuforia.Headset ?? "none") + "; camera running: " + Vuforia.CameraDevice.Instance.IsRunning);
+		// The first eleven objects are the rig's.
 		Console.WriteLine ("Active: " + string.Join (", ", objects.Take (11).Where (go => go.activeSelf).Select (go => go.name)));
 		Console.WriteLine ("Orbiter at " + rotator.transform.position + "; flyer velocity " + flyer.velocity + ", angular velocity " + flyer.angularVelocity);
 	}

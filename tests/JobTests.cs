@@ -23,36 +23,21 @@ public class JobTests
 		return scene;
 	}
 
-	static void AssertMono (ARVRToggleController rig)
+	static void AssertMode (ARVRToggleController rig, bool mono)
 	{
 		var vuforia = VuforiaBehaviour.Instance;
-		Assert.True (rig.isMonoMode);
-		Assert.Same (rig.monoAnchorPoint.transform, vuforia.CentralAnchorPoint);
-		Assert.Same (rig.monoAnchorPoint.transform, vuforia.ParentAnchorPoint);
-		Assert.Same (rig.monoCamera, vuforia.PrimaryCamera);
-		Assert.Null (vuforia.SecondaryCamera);
-		Assert.Null (vuforia.Headset);
+		var anchor = mono ? rig.monoAnchorPoint : rig.cardboardHead;
+		Assert.Equal (mono, rig.isMonoMode);
+		Assert.Same (anchor.transform, vuforia.CentralAnchorPoint);
+		Assert.Same (anchor.transform, vuforia.ParentAnchorPoint);
+		Assert.Same (mono ? rig.monoCamera : rig.cardboardCameraLeft, vuforia.PrimaryCamera);
+		Assert.Same (mono ? null : rig.cardboardCameraRight, vuforia.SecondaryCamera);
+		Assert.Equal (mono ? null : "Cardboard", vuforia.Headset);
 		Assert.True (CameraDevice.Instance.IsRunning);
-		Assert.False (rig.cardboardHead.activeSelf);
-		Assert.True (rig.monoAnchorPoint.activeSelf);
-		Assert.True (rig.MonoOnlyObjects[0].activeSelf);
-		Assert.False (rig.StereoOnlyObjects[0].activeSelf);
-	}
-
-	static void AssertStereo (ARVRToggleController rig)
-	{
-		var vuforia = VuforiaBehaviour.Instance;
-		Assert.False (rig.isMonoMode);
-		Assert.Same (rig.cardboardHead.transform, vuforia.CentralAnchorPoint);
-		Assert.Same (rig.cardboardHead.transform, vuforia.ParentAnchorPoint);
-		Assert.Same (rig.cardboardCameraLeft, vuforia.PrimaryCamera);
-		Assert.Same (rig.cardboardCameraRight, vuforia.SecondaryCamera);
-		Assert.Equal ("Cardboard", vuforia.Headset);
-		Assert.True (CameraDevice.Instance.IsRunning);
-		Assert.True (rig.cardboardHead.activeSelf);
-		Assert.False (rig.monoAnchorPoint.activeSelf);
-		Assert.True (rig.StereoOnlyObjects[0].activeSelf);
-		Assert.False (rig.MonoOnlyObjects[0].activeSelf);
+		Assert.Equal (mono, rig.monoAnchorPoint.activeSelf);
+		Assert.NotEqual (mono, rig.cardboardHead.activeSelf);
+		Assert.Equal (mono, rig.MonoOnlyObjects[0].activeSelf);
+		Assert.NotEqual (mono, rig.StereoOnlyObjects[0].activeSelf);
 	}
 
 	[Fact]
@@ -60,13 +45,13 @@ public class JobTests
 	{
 		Scene scene = null;
 		Assert.Contains ("ToggleARVRMode - Start", Output (() => scene = Started (false)));
-		AssertMono (scene.rig);
+		AssertMode (scene.rig, true);
 	}
 
 	[Fact]
 	public void StartsInCardboard ()
 	{
-		AssertStereo (Started (true).rig);
+		AssertMode (Started (true).rig, false);
 	}
 
 	[Fact]
@@ -76,9 +61,9 @@ public class JobTests
 		var printed = Output (() => scene.Send ("ToggleARVRMode"));
 		Assert.Contains ("ToggleARVRMode\n", printed);
 		Assert.Contains ("ToggleARVRMode Mono?:False", printed);
-		AssertStereo (scene.rig);
+		AssertMode (scene.rig, false);
 		scene.Send ("ToggleARVRMode");
-		AssertMono (scene.rig);
+		AssertMode (scene.rig, true);
 	}
 
 	[Fact]
