@@ -143,7 +143,11 @@ public class JobTests
 	[Fact]
 	public void RotatorRandomSpeedIsWholeAndBelowMax ()
 	{
-		var speeds = Enumerable.Range (0, 200).Select (i => Started (false).rotator.AngularVelocity).Distinct ().OrderBy (s => s);
+		var orbiter = new Scene (false).rotator;
+		var speeds = Enumerable.Range (0, 200).Select (i => {
+			orbiter.gameObject.SendMessage ("Start");
+			return orbiter.AngularVelocity;
+		}).Distinct ().OrderBy (s => s);
 		Assert.Equal (new float[] { 5, 6, 7, 8, 9 }, speeds);
 	}
 }
